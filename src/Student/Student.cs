@@ -1,0 +1,127 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+
+namespace Student
+{	  
+	[Serializable]
+	public class Student<T> : IComparable, IComparer, INotifyPropertyChanged where T:  IComparable
+	{
+		/// <summary>
+		/// Holds the first name at index 0 and the surname at index 1.
+		/// </summary>
+		private string[] names = new string[2];
+		private int group;
+		private string dep;
+		private T birth;
+		[NonSerialized]
+		public PropertyChangedEventHandler Handler;
+		public Student(string name, int group, string depart, T birth)
+		{
+			// Expects "first,last"; a name without a comma leaves one element, so Surname and
+			// ToString then throw IndexOutOfRangeException.
+			names = name.Split(',');
+			this.group = group;
+			this.birth = birth;
+			dep=depart;
+		}
+		public int Group
+		{
+			get { return group;}
+			set { group=value;}
+		}
+		public T Birth
+		{
+			get { return birth; }
+			set { birth=value;}
+		}
+		public string Name
+		{
+			get { return names[0]; }
+			set { names[0]=value;}
+		}
+
+		public string Surname
+		{
+			get { return names[1]; }
+			set { names[1]=value;}
+		}
+		public string Department
+		{
+			get { return dep; }
+			set { dep=value;}
+		}
+		public override bool Equals(object obj)
+		{
+			// Any other type throws instead of returning false, and null does too, so comparing
+			// with null via == or != throws.
+			if (obj is Student<T>)
+			{
+				// Birth dates must compare as zero; department is ignored in equality.
+				if (((IComparable)birth).CompareTo((obj as Student<T>).birth) != 0)
+					return false;
+				return names[0]==(obj as Student<T>).names[0] &&
+					names[1]==(obj as Student<T>).names[1] && 
+					 group==(obj as Student<T>).group ;
+			}
+			else
+				throw (new Exception("Equals exception"));
+		}
+
+		public static bool operator == (Student<T> s1, Student<T> s2)
+		{
+			return s1.Equals(s2);
+		}
+		public static bool operator != (Student<T> s1, Student<T> s2)
+		{
+			return !s1.Equals(s2);
+		}
+		public override int GetHashCode()
+		{
+			// Hashes the text form, which includes department, so records that are Equals can
+			// still hash differently.
+			return ToString().GetHashCode();
+		}
+		public override string ToString()
+		{
+			return names[0]+" "+names[1]+" ("+group+"),  "+dep+",  "+birth.ToString();
+		}
+		int IComparable.CompareTo(object obj)
+		{
+			if (obj is Student<T>)
+			{					
+				// Natural order is by surname, using culture-sensitive string comparison.
+				return names[1].CompareTo((obj as Student<T>).names[1]);
+			}
+			else 
+				throw new Exception("Student CompareTo Exception");
+		}
+		int IComparer.Compare(object x, object y)
+		{
+			if (x is Student<T> && y is Student<T>)
+			{	
+				// Used as a comparer, this orders records by birth date instead.
+				return ((IComparable)(x as Student<T>).birth).CompareTo((y as Student<T>).birth);
+			}
+			else 
+				throw new Exception("Compare exception");
+		}
+		event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+		{
+			add
+			{
+				Handler = (PropertyChangedEventHandler) Delegate.Combine(Handler, value);
+			}
+			remove
+			{
+				Handler = (PropertyChangedEventHandler) Delegate.Remove(Handler, value);
+
+			}
+		}
+		private void NotifyPropertyChanged(string s)
+		{
+			// Throws NullReferenceException when no handler is subscribed.
+			Handler.Invoke( this ,   new PropertyChangedEventArgs(s)); 
+		}
+	}
+}
