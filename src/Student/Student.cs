@@ -28,28 +28,28 @@ namespace Student
 		public int Group
 		{
 			get { return group;}
-			set { group=value;}
+			set { group=value; NotifyPropertyChanged("Group");}
 		}
 		public T Birth
 		{
 			get { return birth; }
-			set { birth=value;}
+			set { birth=value; NotifyPropertyChanged("Birth");}
 		}
 		public string Name
 		{
 			get { return names[0]; }
-			set { names[0]=value;}
+			set { names[0]=value; NotifyPropertyChanged("Name");}
 		}
 
 		public string Surname
 		{
 			get { return names[1]; }
-			set { names[1]=value;}
+			set { names[1]=value; NotifyPropertyChanged("Surname");}
 		}
 		public string Department
 		{
 			get { return dep; }
-			set { dep=value;}
+			set { dep=value; NotifyPropertyChanged("Department");}
 		}
 		public override bool Equals(object obj)
 		{
@@ -120,8 +120,7 @@ namespace Student
 		}
 		private void NotifyPropertyChanged(string s)
 		{
-			// Throws NullReferenceException when no handler is subscribed.
-			Handler.Invoke( this ,   new PropertyChangedEventArgs(s)); 
+			Handler?.Invoke( this ,   new PropertyChangedEventArgs(s)); 
 		}
 	}
 }

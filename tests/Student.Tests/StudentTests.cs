@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Xunit;
 
@@ -67,6 +69,28 @@ namespace Student.Tests
 			Array.Sort(students, (IComparer)young);
 			Assert.Equal(new[] { 1999, 2001, 2003 },
 				students.Cast<Student<DateTime>>().Select(s => s.Birth.Year));
+		}
+
+		[Fact]
+		public void Setters_RaisePropertyChangedAfterStoring()
+		{
+			Student<DateTime> s = Make("Ivan,Petrov", 101, "Physics", 2000);
+			List<string> heard = new List<string>();
+			((INotifyPropertyChanged)s).PropertyChanged += (sender, e) =>
+				heard.Add(e.PropertyName + "=" + sender.GetType().GetProperty(e.PropertyName).GetValue(sender));
+
+			s.Name = "Oleg";
+			s.Surname = "Zorin";
+			s.Group = 202;
+			s.Department = "Chemistry";
+			s.Birth = new DateTime(1999, 5, 6);
+
+			Assert.Equal(new[] { "Name=Oleg", "Surname=Zorin", "Group=202", "Department=Chemistry",
+				"Birth=" + new DateTime(1999, 5, 6) }, heard);
+
+			Student<DateTime> alone = Make("Ivan,Petrov", 101, "Physics", 2000);
+			alone.Group = 303;
+			Assert.Equal(303, alone.Group);
 		}
 	}
 }
