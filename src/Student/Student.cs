@@ -18,9 +18,10 @@ namespace Student
 		public PropertyChangedEventHandler Handler;
 		public Student(string name, int group, string depart, T birth)
 		{
-			// Expects "first,last"; a name without a comma leaves one element, so Surname and
-			// ToString then throw IndexOutOfRangeException.
+			// Expects "first,last"; a name without a comma gets an empty surname.
 			names = name.Split(',');
+			if (names.Length < 2)
+				names = new string[] { name, "" };
 			this.group = group;
 			this.birth = birth;
 			dep=depart;
@@ -53,8 +54,7 @@ namespace Student
 		}
 		public override bool Equals(object obj)
 		{
-			// Any other type throws instead of returning false, and null does too, so comparing
-			// with null via == or != throws.
+			// Null and any other type are not equal to a student.
 			if (obj is Student<T>)
 			{
 				// Birth dates must compare as zero; department is ignored in equality.
@@ -65,22 +65,21 @@ namespace Student
 					 group==(obj as Student<T>).group ;
 			}
 			else
-				throw (new Exception("Equals exception"));
+				return false;
 		}
 
 		public static bool operator == (Student<T> s1, Student<T> s2)
 		{
-			return s1.Equals(s2);
+			return ReferenceEquals(s1, null) ? ReferenceEquals(s2, null) : s1.Equals(s2);
 		}
 		public static bool operator != (Student<T> s1, Student<T> s2)
 		{
-			return !s1.Equals(s2);
+			return !(s1 == s2);
 		}
 		public override int GetHashCode()
 		{
-			// Hashes the text form, which includes department, so records that are Equals can
-			// still hash differently.
-			return ToString().GetHashCode();
+			// Hashes what Equals compares, so the department is left out.
+			return (names[0] + "," + names[1] + "," + group + "," + birth).GetHashCode();
 		}
 		public override string ToString()
 		{

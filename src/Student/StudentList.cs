@@ -28,19 +28,31 @@ namespace Student
 		public void Save(string filename)
 		{
 			DataContractSerializer formatter = new DataContractSerializer(typeof(ObservableCollection<Student<DateTime>>));
-			// The file is created or overwritten; if WriteObject throws, the stream stays open.
+			// The file is created or overwritten; the stream is closed even if WriteObject throws.
 			Stream stream = File.Create(filename);
-			formatter.WriteObject(stream, list);
-			stream.Close();
+			try
+			{
+				formatter.WriteObject(stream, list);
+			}
+			finally
+			{
+				stream.Close();
+			}
 		}
 		public void Load(string filename)
 		{
 			DataContractSerializer formatter = new DataContractSerializer(typeof(ObservableCollection<Student<DateTime>>));
-			Stream stream = File.Open(filename, FileMode.Open);
-			// Replaces the collection object, so anything bound to the old Collection instance no
-			// longer sees changes.
-			list = (ObservableCollection<Student<DateTime>>) formatter.ReadObject(stream);
-			stream.Close();
+			Stream stream = File.Open(filename, FileMode.Open, FileAccess.Read);
+			try
+			{
+				// Replaces the collection object, so anything bound to the old Collection instance no
+				// longer sees changes.
+				list = (ObservableCollection<Student<DateTime>>) formatter.ReadObject(stream);
+			}
+			finally
+			{
+				stream.Close();
+			}
 		}
 	}
 }

@@ -25,6 +25,11 @@ namespace Student.Tests
 			Assert.Equal("Physics", s.Department);
 			Assert.Equal(new DateTime(2000, 1, 2), s.Birth);
 			Assert.Equal("Ivan Petrov (101),  Physics,  " + new DateTime(2000, 1, 2), s.ToString());
+
+			Student<DateTime> noComma = Make("Ivan", 101, "Physics", 2000);
+			Assert.Equal("Ivan", noComma.Name);
+			Assert.Equal("", noComma.Surname);
+			Assert.Equal("Ivan  (101),  Physics,  " + new DateTime(2000, 1, 2), noComma.ToString());
 		}
 
 		[Fact]
@@ -42,14 +47,20 @@ namespace Student.Tests
 			Assert.True(a != otherBirth);
 			Assert.False(a == otherSurname);
 			Assert.True(a != otherSurname);
+
+			Student<DateTime> none = null;
+			Assert.False(a.Equals(null));
+			Assert.False(a.Equals("Ivan Petrov"));
+			Assert.False(a == none);
+			Assert.True(none != a);
+			Assert.True(none == null);
 		}
 
 		[Fact]
-		public void EqualityAndOrders_ThrowForWhatIsNotAStudent()
+		public void Orders_ThrowForWhatIsNotAStudent()
 		{
 			Student<DateTime> a = Make("Ivan,Petrov", 101, "Physics", 2000);
 
-			Assert.Throws<Exception>(() => a.Equals(null));
 			Assert.Throws<Exception>(() => ((IComparable)a).CompareTo("Petrov"));
 			Assert.Throws<Exception>(() => ((IComparer)a).Compare(a, "Petrov"));
 		}
