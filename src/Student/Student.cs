@@ -70,11 +70,15 @@ namespace Student
 
 		public static bool operator == (Student<T> s1, Student<T> s2)
 		{
-			return ReferenceEquals(s1, null) ? ReferenceEquals(s2, null) : s1.Equals(s2);
+			if (ReferenceEquals(s1, null))
+				return ReferenceEquals(s2, null);
+			return s1.Equals(s2);
 		}
 		public static bool operator != (Student<T> s1, Student<T> s2)
 		{
-			return !(s1 == s2);
+			if (ReferenceEquals(s1, null))
+				return !ReferenceEquals(s2, null);
+			return !s1.Equals(s2);
 		}
 		public override int GetHashCode()
 		{
