@@ -58,7 +58,7 @@ namespace Student
 			if (obj is Student<T>)
 			{
 				// Birth dates must compare as zero; department is ignored in equality.
-				if (((IComparable)birth).CompareTo((obj as Student<T>).birth) != 0)
+				if (birth.CompareTo((obj as Student<T>).birth) != 0)
 					return false;
 				return names[0]==(obj as Student<T>).names[0] &&
 					names[1]==(obj as Student<T>).names[1] && 
@@ -104,7 +104,7 @@ namespace Student
 			if (x is Student<T> && y is Student<T>)
 			{	
 				// Used as a comparer, this orders records by birth date instead.
-				return ((IComparable)(x as Student<T>).birth).CompareTo((y as Student<T>).birth);
+				return (x as Student<T>).birth.CompareTo((y as Student<T>).birth);
 			}
 			else 
 				throw new Exception("Compare exception");
